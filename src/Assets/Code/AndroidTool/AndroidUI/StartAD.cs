@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StartAD : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        AndroidTool.single.InsertFunc();
+    }
+}
