@@ -1,0 +1,7 @@
+//看广告的用途
+public enum AndroidToolEnum
+{
+    None,
+    Light,
+    PlusTime
+}

@@ -1,0 +1,4 @@
+public interface IEnemyBuilder
+{
+    string Path { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IMainBuilder
+{
+    string Path { get; set; }
+}

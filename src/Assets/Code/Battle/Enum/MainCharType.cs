@@ -1,0 +1,19 @@
+public enum MainCharType
+{
+    ElectronicToySugarMan,
+    Ninja,
+    Shark,
+    Chicken,
+    Suit,
+    Athletes,
+    Dinosaur,
+    new_fish,
+    old_fish,
+    lizard,
+    lychee,
+    cow,
+    young_man,
+    policeman,
+    doctor,
+    ikun
+}

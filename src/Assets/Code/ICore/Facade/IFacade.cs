@@ -1,0 +1,8 @@
+public interface IFacade
+{
+    void Start();
+
+    void Update();
+
+    void End();
+}
