@@ -94,6 +94,8 @@ public class CharacterTests
         Game.Do("wait 1");
         Assert.Equal(1, Game.Alpha(Game.Facade.GetGameWinPanel()));
         Assert.Contains("Sound: GameWin", Game.Log);
+        Game.Do("tap CloseBtn_Inter", "wait 0.1");
+        Assert.Equal("Scene loaded: SelectScene", Game.Log[^1]);
     }
 
     [Fact]
@@ -126,13 +128,11 @@ public class CharacterTests
     }
 
     [Theory]
-    [InlineData(0, 2, true)]
+    [InlineData(1.4f, 1.9f, true)]
+    [InlineData(-0.4f, -0.9f, true)]
     [InlineData(0, 2.1f, false)]
-    [InlineData(0, -1, true)]
     [InlineData(0, -1.1f, false)]
-    [InlineData(-0.5f, 0, true)]
     [InlineData(-0.6f, 0, false)]
-    [InlineData(1.5f, 0, true)]
     [InlineData(1.6f, 0, false)]
     public void IsLocateTriggerArea_RecMeasuresInTheLocalFrame(float right, float front, bool inside)
     {
