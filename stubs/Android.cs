@@ -2,6 +2,7 @@
 // more games, quit) is not rebuilt: each Call prints one line, and no ad answers by itself.
 // A bundle file is plain text, one asset name a line; the manifest bundle lists the asset
 // AssetBundleManifest and, a line each, "bundle: dependency dependency" for every bundle with dependencies.
+// As in Unity, a bundle that is still loaded can't be loaded again until it is unloaded.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,9 +27,16 @@ namespace UnityEngine
     public class AssetBundle : Object
     {
         private string[] Lines;
+        internal static readonly HashSet<string> Loaded = new HashSet<string>();
 
-        internal static AssetBundle Parse(string name, string text) =>
-            new AssetBundle { name = name, Lines = text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries) };
+        internal static AssetBundle Parse(string name, string text)
+        {
+            if (Loaded.Add(name)) return new AssetBundle { name = name, Lines = text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries) };
+            Debug.LogError($"The AssetBundle '{name}' can't be loaded because another AssetBundle with the same files is already loaded.");
+            return null;
+        }
+
+        public void Unload(bool unloadAllLoadedObjects) => Loaded.Remove(name);
 
         public static AssetBundle LoadFromFile(string path)
         {
@@ -37,8 +45,9 @@ namespace UnityEngine
                 Debug.LogError("Unable to open archive file: " + path);
                 return null;
             }
-            Debug.Output("AssetBundle loaded: " + path);
-            return Parse(Path.GetFileName(path), File.ReadAllText(path));
+            var bundle = Parse(Path.GetFileName(path), File.ReadAllText(path));
+            if (bundle != null) Debug.Output("AssetBundle loaded: " + path);
+            return bundle;
         }
 
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest { assetBundle = LoadFromFile(path), isDone = true };

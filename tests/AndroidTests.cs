@@ -43,7 +43,8 @@ public class AndroidTests
         int Walls() => Engine.Objects.Count(go => go.name == "CubeWall(Clone)");
 
         factory.LoadAsset("cube_wall.001", true);
-        Assert.Equal(1, Walls());
+        factory.LoadAsset("cube_wall.001", true);
+        Assert.Equal(2, Walls());
         Assert.NotNull(GameObject.Find("CubeDoor(Clone)"));
         Assert.Throws<NullReferenceException>(() => factory.LoadAsset("missing", true));
         Assert.Contains("Error: Unable to open archive file: AssetsBundles/missing", Game.Log);
@@ -56,20 +57,25 @@ public class AndroidTests
         server.Start();
         server.GetContextAsync().ContinueWith(task =>
         {
-            var bytes = Encoding.UTF8.GetBytes("CubeWall");
+            var bytes = Encoding.UTF8.GetBytes("CubeDoor");
             task.Result.Response.OutputStream.Write(bytes);
             task.Result.Response.Close();
         });
         var gameMain = GameObject.Find("GameMain").GetComponent<GameMain>();
-        gameMain.StartCoroutine(factory.AsyncLoadAsset("cube_wall.001", true));
+        File.WriteAllText(AssetsBundleFactory.Dir + "cube_door", "CubeDoor\n");
+        gameMain.StartCoroutine(factory.AsyncLoadAsset("cube_door", true));
         gameMain.StartCoroutine(factory.WebLoadAsset(new Uri(Path.GetFullPath(AssetsBundleFactory.Dir + "cube_wall.001")).AbsoluteUri, true));
-        gameMain.StartCoroutine(factory.WebLoadAsset($"http://127.0.0.1:{port}/cube_wall.001", true));
+        gameMain.StartCoroutine(factory.WebLoadAsset($"http://127.0.0.1:{port}/cube_door", true));
         Game.Do("wait 0.1");
-        Assert.Equal(4, Walls());
+        factory.LoadAsset("cube_door", true);
+        Assert.Equal(3, Walls());
+        Assert.Equal(6, Engine.Objects.Count(go => go.name == "CubeDoor(Clone)"));
 
         File.WriteAllText(AssetsBundleFactory.Dir + "materials", "");
         File.WriteAllText(AssetsBundleFactory.Dir + "textures", "");
         factory.OrderDependenceLoad();
         Assert.Equal(new[] { "AssetsBundles", "materials", "textures" }.Select(b => "AssetBundle loaded: AssetsBundles/" + b), Game.Log.Skip(Game.Log.Count - 3));
+        factory.OrderDependenceLoad();
+        Assert.Equal(2, Game.Log.Count(l => l == "AssetBundle loaded: AssetsBundles/AssetsBundles"));
     }
 }

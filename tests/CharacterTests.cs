@@ -21,6 +21,9 @@ public class CharacterTests
         Assert.Equal(0, Game.Find("Door1Close").transform.rotation.eulerAngles.y, 1);
         Assert.Contains("tapped", Game.Do("tap OpenDoorBtn_Inter", "wait 0.1"));
         Assert.NotNull(Game.Find("Door1Open"));
+        Game.MainChar.position = new Vector3(-8.45f, 1.25f, 1);
+        Game.Do("wait 0.5");
+        Assert.Equal(0, Game.Find("Door2").transform.rotation.eulerAngles.y, 1);
     }
 
     [Fact]

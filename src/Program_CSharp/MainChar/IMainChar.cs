@@ -23,6 +23,8 @@ public abstract class IMainChar : IChar
     private Vector3 RayStartPos;
     //是否射中门
     private bool RayIsHit;
+    //射中的门
+    private GameObject RayHitDoor;
 
 
     //主角跟随点和主角摄像机最大距离
@@ -249,10 +251,11 @@ public abstract class IMainChar : IChar
         {
             if (hitInfo.collider.gameObject.CompareTag("Door"))
             {
-                if (!RayIsHit)
+                if (!RayIsHit || RayHitDoor != hitInfo.collider.gameObject)
                 {
                     InstanceBase<BattleFacade>.GetInstance().SetDoorName(hitInfo.collider.gameObject.name);
                     RayIsHit = true;
+                    RayHitDoor = hitInfo.collider.gameObject;
                 }
                 hitInfo.collider.gameObject.name = InstanceBase<BattleFacade>.GetInstance().GetDoorName();
                 if (hitInfo.collider.gameObject.name.EndsWith("Open"))

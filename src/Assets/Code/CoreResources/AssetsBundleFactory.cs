@@ -16,6 +16,7 @@ public class AssetsBundleFactory : IAssetsFactory
             {
                 UnityEngine.Object.Instantiate(vi);
             }
+            ab.Unload(false);
         }
     }
 
@@ -26,7 +27,11 @@ public class AssetsBundleFactory : IAssetsFactory
         var ab = request.assetBundle;
         if (isInstantiate)
         {
-            UnityEngine.Object.Instantiate(ab.LoadAsset<GameObject>("CubeWall"));
+            foreach (var vi in ab.LoadAllAssets())
+            {
+                UnityEngine.Object.Instantiate(vi);
+            }
+            ab.Unload(false);
         }
     }
 
@@ -37,7 +42,11 @@ public class AssetsBundleFactory : IAssetsFactory
         var ab = DownloadHandlerAssetBundle.GetContent(request);
         if (isInstantiate)
         {
-            UnityEngine.Object.Instantiate(ab.LoadAsset<GameObject>("CubeWall"));
+            foreach (var vi in ab.LoadAllAssets())
+            {
+                UnityEngine.Object.Instantiate(vi);
+            }
+            ab.Unload(false);
         }
     }
 
@@ -45,6 +54,7 @@ public class AssetsBundleFactory : IAssetsFactory
     {
         var ab1 = AssetBundle.LoadFromFile(Dir+"AssetsBundles");
         var tem = ab1.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
+        ab1.Unload(false);
         foreach (var name in tem.GetAllDependencies("cube_wall.001"))
         {
             var ab2 = AssetBundle.LoadFromFile(Dir+name);
