@@ -81,7 +81,7 @@ public abstract class IMainChar : IChar
         IsCatchAI = false;
     }
 
-    //2_增加状态到数组里边
+    //增加状态到数组里边
     public void AddFsmState()
     {
         this.FsmManager = new FsmManager(6);
@@ -99,7 +99,7 @@ public abstract class IMainChar : IChar
         this.FsmManager.AddState(CloseDoor);
         this.FsmManager.AddState(Catch);
     }
-    //3_增加动画事件
+    //增加动画事件
     public void AddAniEvent()
     {
         //给主角添加动画事件脚本
@@ -112,7 +112,7 @@ public abstract class IMainChar : IChar
 
     }
 
-    //2_跟随点跟随
+    //跟随点跟随
     public void CameraFollow()
     {
         MainCharCamera.transform.position = FollowPoint.position;
@@ -127,7 +127,7 @@ public abstract class IMainChar : IChar
         Direct = Vector2.zero;
 
     }
-    //3_动画事件
+    //动画事件
     void AddAnimationEvent(Animator _animator, string _clipName, string _eventFunctionName, float _time)
     {
         AnimationClip[] clips = _animator.runtimeAnimatorController.animationClips;
