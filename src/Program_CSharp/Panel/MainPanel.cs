@@ -89,7 +89,7 @@ public class MainPanel : BasePanel
     private bool IsTipShow;
 
     //定义能力响应时间
-    private (bool isStarts, float coolingTimes, float cdTimes, Image images)[] Skills = new (bool, float, float, Image)[2];
+    private (bool isStart, float coolingTime, float cdTime, Image image)[] Skills = new (bool, float, float, Image)[2];
 
 
     public MainPanel(GameObject gameObject) : base(gameObject)
@@ -175,7 +175,7 @@ public class MainPanel : BasePanel
         AddBtnOnClick("BecomeBtn_Inter", () =>
         {
 
-            Skills[1].Item1 = true;
+            Skills[1].isStart = true;
             ShiftCount++;
 
             if (ShiftCount % 2 == 1)
@@ -197,7 +197,7 @@ public class MainPanel : BasePanel
 
 
         });
-        Skills[0].Item1 = true;
+        Skills[0].isStart = true;
 
 
         AddBtnOnClick("TipsBtn_Inter", () =>
@@ -230,7 +230,7 @@ public class MainPanel : BasePanel
     private void LightTipCallBack()
     {
         this.TipLight.transform.GetChild(0).gameObject.SetActive(true);
-        Skills[0].Item1 = true;
+        Skills[0].isStart = true;
         IsTipShow = true;
 
         if (TipMsgCallBack != null)
@@ -268,8 +268,8 @@ public class MainPanel : BasePanel
     public override void Update()
     {
         base.Update();
-        SkillCooling(ref Skills[0].Item1, ref Skills[0].Item2, Skills[0].Item3, Skills[0].Item4);
-        SkillCooling(ref Skills[1].Item1, ref Skills[1].Item2, Skills[1].Item3, Skills[1].Item4);
+        SkillCooling(ref Skills[0].isStart, ref Skills[0].coolingTime, Skills[0].cdTime, Skills[0].image);
+        SkillCooling(ref Skills[1].isStart, ref Skills[1].coolingTime, Skills[1].cdTime, Skills[1].image);
         LightMsgTip(ref IsTipShow);
         LightFlash();
     }
