@@ -11,8 +11,7 @@ public class AssetsBundleFactory : IAssetsFactory
         var ab=AssetBundle.LoadFromFile(Dir+name);
         if (isInstantiate)
         {
-            var v = ab.LoadAllAssets();
-            foreach (var vi in v)
+            foreach (var vi in ab.LoadAllAssets())
             {
                 UnityEngine.Object.Instantiate(vi);
             }
@@ -52,12 +51,12 @@ public class AssetsBundleFactory : IAssetsFactory
 
     public void OrderDependenceLoad()
     {
-        var ab1 = AssetBundle.LoadFromFile(Dir+"AssetsBundles");
-        var tem = ab1.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
-        ab1.Unload(false);
-        foreach (var name in tem.GetAllDependencies("cube_wall.001"))
+        var ab = AssetBundle.LoadFromFile(Dir+"AssetsBundles");
+        var manifest = ab.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
+        ab.Unload(false);
+        foreach (var name in manifest.GetAllDependencies("cube_wall.001"))
         {
-            var ab2 = AssetBundle.LoadFromFile(Dir+name);
+            AssetBundle.LoadFromFile(Dir+name);
         }
     }
 }

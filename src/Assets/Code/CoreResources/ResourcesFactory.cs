@@ -21,8 +21,7 @@ public class ResourcesFactory : IAssetsFactory
     public GameObject GetGameObject(string path,Vector3 pos,Quaternion rotation)
     {
         var go = Resources.Load<GameObject>(path);
-        var objt = GameObject.Instantiate(go,pos,rotation);
-        return objt;
+        return GameObject.Instantiate(go,pos,rotation);
     }
 
     #endregion
@@ -32,8 +31,7 @@ public class ResourcesFactory : IAssetsFactory
     public GameObject GetGameObject(string path)
     {
         var go = Resources.Load<GameObject>(path);
-        var objt = GameObject.Instantiate(go);
-        return objt;
+        return GameObject.Instantiate(go);
     }
 
     #endregion
@@ -43,9 +41,9 @@ public class ResourcesFactory : IAssetsFactory
     public GameObject GetUIPanel(string path, Transform canvas)
     {
         var go = Resources.Load<GameObject>(path);
-        var objt = GameObject.Instantiate(go);
-        objt.transform.SetParent(canvas, false);
-        return objt;
+        var panel = GameObject.Instantiate(go);
+        panel.transform.SetParent(canvas, false);
+        return panel;
     }
     #endregion
 
