@@ -15,6 +15,6 @@ public class MainCharAniEvent : MonoBehaviour
 
     private void CatchEvent()
     {
-        InstanceBase<BattleFacade>.GetInstance().GetGameWin();
+        InstanceBase<BattleFacade>.GetInstance().GameWin();
     }
 }

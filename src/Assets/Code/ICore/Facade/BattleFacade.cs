@@ -162,7 +162,7 @@ public class BattleFacade : InstanceBase<BattleFacade>, IFacade
         GetMainChar().P_CurrentShiftObj = obj;
     }
     
-    public void GetGameWin()
+    public void GameWin()
     {
         GetMainChar().GameWin();
     }
